@@ -1,0 +1,12 @@
+namespace SolviDex
+{
+    /// <summary>
+    /// Has no members or behavior.
+    /// </summary>
+    internal class TypedefClass1
+    {
+        public TypedefClass1()
+        {
+        }
+    }
+}
