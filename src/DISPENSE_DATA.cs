@@ -1,3 +1,8 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+
 namespace SolviDex
 {
 	//吐出動作データフォーマット
@@ -52,6 +57,72 @@ namespace SolviDex
 				InspectionData[i].nSuckBackVal	= -1;
 				InspectionData[i].strTime		= "";
 			}
+		}
+
+		//吐出テスト条件ファイルの読み込み（1行1動作「吐出量,吸引量」ul単位）
+		//戻り値：成功時null、失敗時は表示するメッセージ
+		public string LoadData(string strPath)
+		{
+			string[] lines;
+			try
+			{
+				lines = File.ReadAllLines(strPath);
+			}
+			catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException || ex is ArgumentException || ex is NotSupportedException)
+			{
+				return Properties.Resources.ids_FailOpenFile;
+			}
+
+			// The whole file is checked before anything is replaced, so a bad file leaves the
+			// current pattern as it was.
+			List<int[]> steps = new List<int[]>();
+			foreach (string line in lines)
+			{
+				if (line.Trim().Length == 0)
+				{
+					continue;
+				}
+				string[] fields = line.Split(',');
+				double dValue, dSuckBack;
+				if (fields.Length != 2 || steps.Count >= InspectionData.Length
+					|| !double.TryParse(fields[0], NumberStyles.Float, CultureInfo.InvariantCulture, out dValue)
+					|| !double.TryParse(fields[1], NumberStyles.Float, CultureInfo.InvariantCulture, out dSuckBack))
+				{
+					return Properties.Resources.ids_InvalidFile;
+				}
+				// ファイルはul、データは0.1ul単位
+				steps.Add(new int[] { (int)Math.Round(dValue * 10), (int)Math.Round(dSuckBack * 10) });
+			}
+
+			DataReset();
+			for (int i = 0; i < steps.Count; i++)
+			{
+				InspectionData[i].nMode = 0;
+				InspectionData[i].nValue = steps[i][0];
+				InspectionData[i].nSuckBackVal = steps[i][1];
+			}
+			InspectionHeader.nRegistNumber = steps.Count;
+			return null;
+		}
+
+		//吐出テスト条件ファイルの書き込み
+		public bool SaveData(string strPath)
+		{
+			List<string> lines = new List<string>();
+			for (int i = 0; i < InspectionHeader.nRegistNumber; i++)
+			{
+				lines.Add((InspectionData[i].nValue / 10.0).ToString("0.0", CultureInfo.InvariantCulture) + ","
+					+ (InspectionData[i].nSuckBackVal / 10.0).ToString("0.0", CultureInfo.InvariantCulture));
+			}
+			try
+			{
+				File.WriteAllLines(strPath, lines);
+			}
+			catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException || ex is ArgumentException || ex is NotSupportedException)
+			{
+				return false;
+			}
+			return true;
 		}
 	}
 }

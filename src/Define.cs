@@ -38,4 +38,13 @@ namespace SolviDex
 		public int		nAbsorbNumber;		//吸引回数
 	}
 
+	public static class DispenserDefine
+	{
+		// 吐出テスト条件のOBSANIX種別 (INSPECTION_HEADER.nObsanixType)
+		public enum eObsanix { Mode2020 = 0, Mode2250 = 1, Mode2000 = 2 }
+
+		// DispensePatternLoopの進捗報告の種類 (ReportProgressのpercentProgress)
+		public enum ProgRepKind { Sequece, Times, Total, Error }
+	}
+
 }

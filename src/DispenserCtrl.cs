@@ -1116,7 +1116,7 @@ namespace SolviDex
             DateTime d = System.DateTime.Now;
             string date = d.ToString("yyyyMMdd_HHmmss");
 
-            strPath = m_DataPathList.GetData((int)DataPathList.Kind.Log);
+            strPath = m_DataPathList.GetData((int)REGIST_LIST.PATH.LOG);
             strFileName = "TF";
             // The name is "TF", the number padded to three digits (7 becomes "TF007"), "_", then
             // the time to the second. FileMode.Create replaces a file of the same name.
@@ -1152,7 +1152,7 @@ namespace SolviDex
                 table.DefaultVerticalAlignment = Element.ALIGN_MIDDLE;
                 table.Padding = 3; // cell padding
                 table.Spacing = 0; // cell spacing
-                table.BorderColor = new iTextSharp.text.Color(0, 0, 0);
+                table.BorderColor = new iTextSharp.text.BaseColor(0, 0, 0);
 
                 strText = Resources.ids_LogTitleMode;
                 cell = new Cell(new Phrase(strText, titleFont));
@@ -1253,7 +1253,7 @@ namespace SolviDex
                 table.DefaultVerticalAlignment = Element.ALIGN_MIDDLE;
                 table.Padding = 3; // cell padding
                 table.Spacing = 0; // cell spacing
-                table.BorderColor = new iTextSharp.text.Color(0, 0, 0);
+                table.BorderColor = new iTextSharp.text.BaseColor(0, 0, 0);
 
                 cell = new Cell(new Phrase("order", normalFont));
                 cell.GrayFill = 0.8f;

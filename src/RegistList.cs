@@ -11,6 +11,9 @@ namespace SolviDex
     /// </summary>
     public struct REGIST_LIST
     {
+        // データパスリストの番号 (0:検査パターンフォルダ 1:ログフォルダ)
+        public enum PATH { PATTERN = 0, LOG = 1 }
+
         //登録リスト
         public ArrayList m_RegistArray;
         //ファイルパス

@@ -10,7 +10,7 @@ namespace SolviDex
     /// </summary>
     public partial class RegistListForm : Form
     {
-        private REGIST_LIST m_RegistList = null;
+        private REGIST_LIST m_RegistList;
         private int m_nRegistNo = -1;
         /// <summary>
         /// Pass one of these as nRegistNo to SetData.
