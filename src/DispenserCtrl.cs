@@ -101,8 +101,8 @@ namespace SolviDex
             if( File.Exists(sJpFontFile) )
             {
                 // Registers the resource file that CreateFont needs for the Japanese fonts in
-                // MakeLogFile2. Without it, CreateFont throws and the report shows an error
-                // message instead.
+                // MakeLogFile2 with iTextSharp 4. The served port has them built in, so the
+                // file may be absent.
                 BaseFont.AddToResourceSearch(sJpFontFile);
             }
             m_nObsanixNo = nObsanixNo;

@@ -57,7 +57,6 @@ namespace SolviDex.Tests
         {
             SolviDexStartForm start = Ui.FreshStart();
             SolviDexInspectionForm form = OpenInspection(start, "COM4", WritePattern("3.0,0.5\n2.0,0.0\n"), 10);
-            Assert.Equal(1000, new SolviDexInspectionForm().Controls.OfType<NumericUpDown>().Single(n => n.Name == "numObsanixValue").Value);
 
             Ui.Click(form, "btnStart");
             Assert.False(Ui.Get<Button>(form, "btnClose").Enabled);

@@ -1,4 +1,7 @@
+using System;
 using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
 using SolviDex.Properties;
 using Xunit;
 
@@ -41,6 +44,34 @@ namespace SolviDex.Tests
                 Assert.Equal(steps[i, 1], loaded.InspectionData[i].nSuckBackVal);
             }
             Assert.Equal(-1, loaded.InspectionData[3].nMode);
+        }
+
+        [Fact]
+        public void PatternRegistrationTakesTheStepsTypedInTheGrid()
+        {
+            SolviDexStartForm start = Ui.FreshStart();
+            Ui.WithModal(() => Ui.Call(start, "btnPatternRegist_Click", null, EventArgs.Empty), dialog =>
+            {
+                Assert.Equal(Resources.ids_TitleObsanixPatternRegist, dialog.Text);
+                Assert.True(Ui.Get<Button>(dialog, "btnSave").Visible);
+                DataGridView grid = Ui.Get<DataGridView>(dialog, "dataGridPattern");
+                foreach (string[] step in new[] { new[] { "12.5", "0.5" }, new[] { "3", "0" } })
+                {
+                    DataGridViewRow row = grid.Rows[grid.Rows.Add()];
+                    row.Cells[1].Value = step[0];
+                    row.Cells[2].Value = step[1];
+                }
+                Assert.Equal("2", grid.Rows[1].Cells[0].Value);
+                MethodInfo getPattern = dialog.GetType().GetMethod("GetPattern", BindingFlags.Instance | BindingFlags.NonPublic);
+                Assert.Equal(true, getPattern.Invoke(dialog, null));
+                grid.Rows[1].Cells[1].Value = "3 ul";
+                Assert.Equal(false, getPattern.Invoke(dialog, null));
+                Ui.Click(dialog, "btnClose");
+            });
+            // the window works on the start form's pattern steps
+            Assert.Equal(125, start.m_DispenseMakeData.InspectionData[0].nValue);
+            Assert.Equal(30, start.m_DispenseMakeData.InspectionData[1].nValue);
+            Assert.Equal(0, start.m_DispenseMakeData.InspectionData[1].nSuckBackVal);
         }
 
         [Theory]

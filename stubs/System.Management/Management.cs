@@ -51,7 +51,7 @@ namespace System.Management
         }
     }
 
-    public class ManagementObjectCollection : IEnumerable, IDisposable
+    public class ManagementObjectCollection : IEnumerable
     {
         private List<ManagementObject> m_List;
 
@@ -60,18 +60,9 @@ namespace System.Management
             m_List = list;
         }
 
-        public int Count
-        {
-            get { return m_List.Count; }
-        }
-
         public IEnumerator GetEnumerator()
         {
             return m_List.GetEnumerator();
-        }
-
-        public void Dispose()
-        {
         }
     }
 
