@@ -68,41 +68,56 @@ namespace SolviDex
 			{
 				lines = File.ReadAllLines(strPath);
 			}
-			catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException || ex is ArgumentException || ex is NotSupportedException)
+			catch (Exception ex) when (IsFileError(ex))
 			{
 				return Properties.Resources.ids_FailOpenFile;
 			}
 
-			// The whole file is checked before anything is replaced, so a bad file leaves the
-			// current pattern as it was.
-			List<int[]> steps = new List<int[]>();
+			List<string[]> steps = new List<string[]>();
 			foreach (string line in lines)
 			{
-				if (line.Trim().Length == 0)
+				if (line.Trim().Length != 0)
 				{
-					continue;
+					steps.Add(line.Split(','));
 				}
-				string[] fields = line.Split(',');
-				double dValue, dSuckBack;
-				if (fields.Length != 2 || steps.Count >= InspectionData.Length
-					|| !double.TryParse(fields[0], NumberStyles.Float, CultureInfo.InvariantCulture, out dValue)
-					|| !double.TryParse(fields[1], NumberStyles.Float, CultureInfo.InvariantCulture, out dSuckBack))
+			}
+			return SetSteps(steps) ? null : Properties.Resources.ids_InvalidFile;
+		}
+
+		//動作「吐出量,吸引量」(ul)を登録する（ファイル、一覧の取り込み共通）
+		public bool SetSteps(IList<string[]> steps)
+		{
+			// Every step is checked before anything is replaced, so a bad one leaves the current
+			// pattern as it was.
+			if (steps.Count > InspectionData.Length)
+			{
+				return false;
+			}
+			int[,] values = new int[steps.Count, 2];
+			for (int i = 0; i < steps.Count; i++)
+			{
+				for (int j = 0; j < 2; j++)
 				{
-					return Properties.Resources.ids_InvalidFile;
+					double dValue;
+					if (steps[i].Length != 2
+						|| !double.TryParse(steps[i][j], NumberStyles.Float, CultureInfo.InvariantCulture, out dValue))
+					{
+						return false;
+					}
+					// ul単位を0.1ul単位に
+					values[i, j] = (int)Math.Round(dValue * 10);
 				}
-				// ファイルはul、データは0.1ul単位
-				steps.Add(new int[] { (int)Math.Round(dValue * 10), (int)Math.Round(dSuckBack * 10) });
 			}
 
 			DataReset();
 			for (int i = 0; i < steps.Count; i++)
 			{
 				InspectionData[i].nMode = 0;
-				InspectionData[i].nValue = steps[i][0];
-				InspectionData[i].nSuckBackVal = steps[i][1];
+				InspectionData[i].nValue = values[i, 0];
+				InspectionData[i].nSuckBackVal = values[i, 1];
 			}
 			InspectionHeader.nRegistNumber = steps.Count;
-			return null;
+			return true;
 		}
 
 		//吐出テスト条件ファイルの書き込み
@@ -118,11 +133,17 @@ namespace SolviDex
 			{
 				File.WriteAllLines(strPath, lines);
 			}
-			catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException || ex is ArgumentException || ex is NotSupportedException)
+			catch (Exception ex) when (IsFileError(ex))
 			{
 				return false;
 			}
 			return true;
+		}
+
+		// ファイルを開けない、読み書きできない場合の例外
+		private static bool IsFileError(Exception ex)
+		{
+			return ex is IOException || ex is UnauthorizedAccessException || ex is ArgumentException || ex is NotSupportedException;
 		}
 	}
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Windows.Forms;
 using SolviDex.Properties;
@@ -65,35 +66,15 @@ namespace SolviDex
         // 一覧の内容をパターンに取り込む
         private bool GetPattern()
         {
-            int nCount = 0;
-            int[,] steps = new int[m_DispenseData.InspectionData.Length, 2];
+            List<string[]> steps = new List<string[]>();
             foreach (DataGridViewRow row in dataGridPattern.Rows)
             {
-                if (row.IsNewRow)
+                if (!row.IsNewRow)
                 {
-                    continue;
+                    steps.Add(new string[] { Convert.ToString(row.Cells[1].Value), Convert.ToString(row.Cells[2].Value) });
                 }
-                double dValue, dSuckBack;
-                if (nCount >= steps.GetLength(0)
-                    || !double.TryParse(Convert.ToString(row.Cells[1].Value), NumberStyles.Float, CultureInfo.InvariantCulture, out dValue)
-                    || !double.TryParse(Convert.ToString(row.Cells[2].Value), NumberStyles.Float, CultureInfo.InvariantCulture, out dSuckBack))
-                {
-                    return false;
-                }
-                steps[nCount, 0] = (int)Math.Round(dValue * 10);
-                steps[nCount, 1] = (int)Math.Round(dSuckBack * 10);
-                nCount++;
             }
-
-            m_DispenseData.DataReset();
-            for (int i = 0; i < nCount; i++)
-            {
-                m_DispenseData.InspectionData[i].nMode = 0;
-                m_DispenseData.InspectionData[i].nValue = steps[i, 0];
-                m_DispenseData.InspectionData[i].nSuckBackVal = steps[i, 1];
-            }
-            m_DispenseData.InspectionHeader.nRegistNumber = nCount;
-            return true;
+            return m_DispenseData.SetSteps(steps);
         }
 
         private void dataGridPattern_RowsChanged(object sender, EventArgs e)
