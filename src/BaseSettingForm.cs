@@ -147,6 +147,7 @@ namespace SolviDex
 
 			// 参照ダイアログ表示
 			reg.ShowDialog();
+			reg.Dispose();
 		}
 		/// <summary>
 		/// 試薬登録イベント
@@ -191,6 +192,7 @@ namespace SolviDex
 
 			// 参照ダイアログ表示
 			reg.ShowDialog();
+			reg.Dispose();
 		}
 		/// <summary>
 		/// チップ登録イベント
@@ -236,6 +238,7 @@ namespace SolviDex
 
 			// 参照ダイアログ表示
 			reg.ShowDialog();
+			reg.Dispose();
 		}
 	}
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.Serialization;
 
 namespace SolviDex
 {
@@ -35,5 +36,22 @@ namespace SolviDex
             strObsanixId = "";
         }
 
+    }
+
+    //キット情報ファイルで許可する型のみ読み込む
+    internal sealed class ObsanixInfoBinder : SerializationBinder
+    {
+        /// <summary>
+        /// Only the type name is compared; assemblyName is ignored.
+        /// </summary>
+        public override Type BindToType(string assemblyName, string typeName)
+        {
+            if (typeName == typeof(OBSANIX_INFO).FullName)
+            {
+                return typeof(OBSANIX_INFO);
+            }
+
+            throw new SerializationException(typeName);
+        }
     }
 }

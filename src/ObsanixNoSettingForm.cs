@@ -326,6 +326,7 @@ namespace SolviDex
             }
 
             // ダミーとして、FFを書き込んでおく。
+            nPutByte = 0;
             for (i = 0; i < 8; i++)
             {
                 byBufW[nPutByte++] = 0xff;
@@ -421,51 +422,56 @@ namespace SolviDex
             cmbSetSerialPort1.Items.Clear();
             cmbSetMacAddress1.Items.Clear();
 
-            ManagementClass mc = new ManagementClass("Win32_PnPEntity");
-            ManagementObjectCollection moc1 = mc.GetInstances();
-            // Matches COM1 to COM999. The first match in the device name is taken as the port
-            // name.
-            string sPattern1 = "(COM[1-9][0-9]?[0-9]?)";
-            Regex rs1 = new Regex(sPattern1);
-            string sPattern2 = "Bluetooth Serial Port";
-            Regex rs2 = new Regex(sPattern2);
-            string sPattern3 = "Bluetooth";
-            Regex rs3 = new Regex(sPattern3);
-
-            foreach (ManagementObject mo in moc1)
+            using (ManagementClass mc = new ManagementClass("Win32_PnPEntity"))
+            using (ManagementObjectCollection moc1 = mc.GetInstances())
             {
-                object ohTest1 = mo.GetPropertyValue("Name");
-                if (ohTest1 == null) continue;  // SerialPort情報無し
-                string strValue1 = ohTest1.ToString();
-                if (rs1.IsMatch(strValue1) == false)  // COM??取得失敗
-                    continue;
+                // Matches COM1 to COM999. The first match in the device name is taken as the port
+                // name.
+                string sPattern1 = "(COM[1-9][0-9]?[0-9]?)";
+                Regex rs1 = new Regex(sPattern1);
+                string sPattern2 = "Bluetooth Serial Port";
+                Regex rs2 = new Regex(sPattern2);
+                string sPattern3 = "Bluetooth";
+                Regex rs3 = new Regex(sPattern3);
 
-                string strPort = rs1.Match(strValue1).ToString();
-                // Only devices whose name contains "Bluetooth" are listed.
-                if (rs3.IsMatch(strValue1))
+                foreach (ManagementObject mo in moc1)
                 {
-                    mo.GetPropertyValue("Caption");
-
-                    object oTest3 = mo.GetPropertyValue("DeviceID");
-                    string sTest;
-
-                    string strMacAddress = "****";
-                    if (oTest3 != null)
+                    using (mo)
                     {
-                        sTest = oTest3.ToString();
-                        if (sTest.StartsWith("BTMUSB") == true)
-                            strMacAddress = GetMacAddressBTMUSB(sTest);
-                        else if (sTest.StartsWith("BTHENUM") == true)
-                            strMacAddress = GetMacAddressBTHENUM(sTest);
-                    }
+                        object ohTest1 = mo.GetPropertyValue("Name");
+                        if (ohTest1 == null) continue;  // SerialPort情報無し
+                        string strValue1 = ohTest1.ToString();
+                        if (rs1.IsMatch(strValue1) == false)  // COM??取得失敗
+                            continue;
 
-                    // Entries whose address reads as all zeros are left out. Entries of "****",
-                    // where no address was found, are kept. Both combo boxes are always added to
-                    // together, so index i names the same device in each.
-                    if (strMacAddress.StartsWith("00 00 00 00 00 00") == false)
-                    {
-                        cmbSetSerialPort1.Items.Add(strPort);
-                        cmbSetMacAddress1.Items.Add(strMacAddress);
+                        string strPort = rs1.Match(strValue1).ToString();
+                        // Only devices whose name contains "Bluetooth" are listed.
+                        if (rs3.IsMatch(strValue1))
+                        {
+                            mo.GetPropertyValue("Caption");
+
+                            object oTest3 = mo.GetPropertyValue("DeviceID");
+                            string sTest;
+
+                            string strMacAddress = "****";
+                            if (oTest3 != null)
+                            {
+                                sTest = oTest3.ToString();
+                                if (sTest.StartsWith("BTMUSB") == true)
+                                    strMacAddress = GetMacAddressBTMUSB(sTest);
+                                else if (sTest.StartsWith("BTHENUM") == true)
+                                    strMacAddress = GetMacAddressBTHENUM(sTest);
+                            }
+
+                            // Entries whose address reads as all zeros are left out. Entries of "****",
+                            // where no address was found, are kept. Both combo boxes are always added to
+                            // together, so index i names the same device in each.
+                            if (strMacAddress.StartsWith("00 00 00 00 00 00") == false)
+                            {
+                                cmbSetSerialPort1.Items.Add(strPort);
+                                cmbSetMacAddress1.Items.Add(strMacAddress);
+                            }
+                        }
                     }
                 }
             }

@@ -402,99 +402,108 @@ namespace SolviDex
 
             // Win32_PnPEntity lists every Plug and Play device. The two regex tests below narrow
             // it to Bluetooth COM ports.
-            ManagementClass ps = new ManagementClass("Win32_PnPEntity");
-            ManagementObjectCollection ms = ps.GetInstances();
-            // Matches COM followed by one to three digits with no leading zero (COM1 to COM999).
-            // The first match in the Name is used, so "Link (COM12)" yields "COM12".
-            var portregex = new Regex(@"(COM[1-9][0-9]?[0-9]?)");
-            var comdeviceregex = new Regex(@"Bluetooth Serial Port");
-            var caption = new Regex(@"Bluetooth");
-
-            // Enumerate all Bluetooth Serial Port ports, and add them to the dropbox.
-            foreach (ManagementObject m in ms)
+            using (ManagementClass ps = new ManagementClass("Win32_PnPEntity"))
+            using (ManagementObjectCollection ms = ps.GetInstances())
             {
-                // Entries without a Name are skipped before ToString is called on it.
-                if (m.GetPropertyValue("Name") == null) continue;
+                // Matches COM followed by one to three digits with no leading zero (COM1 to COM999).
+                // The first match in the Name is used, so "Link (COM12)" yields "COM12".
+                var portregex = new Regex(@"(COM[1-9][0-9]?[0-9]?)");
+                var comdeviceregex = new Regex(@"Bluetooth Serial Port");
+                var caption = new Regex(@"Bluetooth");
 
-                string szName = m.GetPropertyValue("Name").ToString();
-
-                if (portregex.IsMatch(szName))
+                // Enumerate all Bluetooth Serial Port ports, and add them to the dropbox.
+                foreach (ManagementObject m in ms)
                 {
-                    string szPortName = portregex.Match(szName).ToString();
-
-                    // Any Name containing "Bluetooth" qualifies, not only "Bluetooth Serial Port",
-                    // and the test is case-sensitive.
-                    if (caption.IsMatch(szName))
+                    using (m)
                     {
-                        var cap = m.GetPropertyValue("Caption");
-                        var cs = m.GetPropertyValue("DeviceID");
-                        string szDeviceId;
-                        // Stays "****" when DeviceID is null or starts with neither BTMUSB nor
-                        // BTHENUM.
-                        string szMacAddress = "****";
-                        if (cs != null)
+                        // Entries without a Name are skipped before ToString is called on it.
+                        if (m.GetPropertyValue("Name") == null) continue;
+
+                        string szName = m.GetPropertyValue("Name").ToString();
+
+                        if (portregex.IsMatch(szName))
                         {
-                            szDeviceId = cs.ToString();
-                            // BTMUSB
-                            if (szDeviceId.StartsWith("BTMUSB"))
+                            string szPortName = portregex.Match(szName).ToString();
+
+                            // Any Name containing "Bluetooth" qualifies, not only "Bluetooth Serial Port",
+                            // and the test is case-sensitive.
+                            if (caption.IsMatch(szName))
                             {
-                                szMacAddress = GetMacAddressBTMUSB(szDeviceId);
+                                var cap = m.GetPropertyValue("Caption");
+                                var cs = m.GetPropertyValue("DeviceID");
+                                string szDeviceId;
+                                // Stays "****" when DeviceID is null or starts with neither BTMUSB nor
+                                // BTHENUM.
+                                string szMacAddress = "****";
+                                if (cs != null)
+                                {
+                                    szDeviceId = cs.ToString();
+                                    // BTMUSB
+                                    if (szDeviceId.StartsWith("BTMUSB"))
+                                    {
+                                        szMacAddress = GetMacAddressBTMUSB(szDeviceId);
+                                    }
+                                    else if (szDeviceId.StartsWith("BTHENUM"))
+                                    {
+                                        szMacAddress = GetMacAddressBTHENUM(szDeviceId);
+                                    }
+                                }
+                                // Addresses of six zero bytes are left out of the lists. The "****"
+                                // placeholder does not start with zeros, so ports whose address could not
+                                // be read are still listed.
+                                if (!szMacAddress.StartsWith("00 00 00 00 00 00"))
+                                {
+                                    // Every accepted port adds exactly one entry, in the same order, to
+                                    // all 24 lists. Index k therefore means the same device in the port,
+                                    // address and ID lists of every slot. The sync handlers and
+                                    // SetCurrentSelection rely on this.
+                                    cmbSetSerialPort1.Items.Add(szPortName);
+                                    cmbSetSerialPort2.Items.Add(szPortName);
+                                    cmbSetSerialPort3.Items.Add(szPortName);
+                                    cmbSetSerialPort4.Items.Add(szPortName);
+                                    cmbSetSerialPort5.Items.Add(szPortName);
+                                    cmbSetSerialPort6.Items.Add(szPortName);
+                                    cmbSetSerialPort7.Items.Add(szPortName);
+                                    cmbSetSerialPort8.Items.Add(szPortName);
+                                    cmbSetMacAddress1.Items.Add(szMacAddress);
+                                    cmbSetMacAddress2.Items.Add(szMacAddress);
+                                    cmbSetMacAddress3.Items.Add(szMacAddress);
+                                    cmbSetMacAddress4.Items.Add(szMacAddress);
+                                    cmbSetMacAddress5.Items.Add(szMacAddress);
+                                    cmbSetMacAddress6.Items.Add(szMacAddress);
+                                    cmbSetMacAddress7.Items.Add(szMacAddress);
+                                    cmbSetMacAddress8.Items.Add(szMacAddress);
+                                    // MacAddressの登録があることを確認
+                                    int lRegMac = m_ObsanixBTList.Search(0, szMacAddress);
+                                    // A registered ID for this address wins. Otherwise the ID is the last
+                                    // three address pairs joined, so "01 23 45 67 89 AB " gives "6789AB".
+                                    // The offsets 9, 12 and 15 are the fourth to sixth pairs of that
+                                    // spaced form; an address that could not be read keeps "****" as ID.
+                                    if ((int)lRegMac >= 0)
+                                    {
+                                        szDeviceId = m_ObsanixBTList.GetData(1, lRegMac);
+                                    }
+                                    else if (szMacAddress.Length < 17)
+                                    {
+                                        szDeviceId = szMacAddress;
+                                    }
+                                    else
+                                    {
+                                        // トフッティーID
+                                        szDeviceId = szMacAddress.Substring(9, 2);
+                                        szDeviceId += szMacAddress.Substring(12, 2);
+                                        szDeviceId += szMacAddress.Substring(15, 2);
+                                    }
+                                    cmbSetObsanixId1.Items.Add(szDeviceId);
+                                    cmbSetObsanixId2.Items.Add(szDeviceId);
+                                    cmbSetObsanixId3.Items.Add(szDeviceId);
+                                    cmbSetObsanixId4.Items.Add(szDeviceId);
+                                    cmbSetObsanixId5.Items.Add(szDeviceId);
+                                    cmbSetObsanixId6.Items.Add(szDeviceId);
+                                    cmbSetObsanixId7.Items.Add(szDeviceId);
+                                    cmbSetObsanixId8.Items.Add(szDeviceId);
+                                }
                             }
-                            else if (szDeviceId.StartsWith("BTHENUM"))
-                            {
-                                szMacAddress = GetMacAddressBTHENUM(szDeviceId);
-                            }
-                        }
-                        // Addresses of six zero bytes are left out of the lists. The "****"
-                        // placeholder does not start with zeros, so ports whose address could not
-                        // be read are still listed.
-                        if (!szMacAddress.StartsWith("00 00 00 00 00 00"))
-                        {
-                            // Every accepted port adds exactly one entry, in the same order, to
-                            // all 24 lists. Index k therefore means the same device in the port,
-                            // address and ID lists of every slot. The sync handlers and
-                            // SetCurrentSelection rely on this.
-                            cmbSetSerialPort1.Items.Add(szPortName);
-                            cmbSetSerialPort2.Items.Add(szPortName);
-                            cmbSetSerialPort3.Items.Add(szPortName);
-                            cmbSetSerialPort4.Items.Add(szPortName);
-                            cmbSetSerialPort5.Items.Add(szPortName);
-                            cmbSetSerialPort6.Items.Add(szPortName);
-                            cmbSetSerialPort7.Items.Add(szPortName);
-                            cmbSetSerialPort8.Items.Add(szPortName);
-                            cmbSetMacAddress1.Items.Add(szMacAddress);
-                            cmbSetMacAddress2.Items.Add(szMacAddress);
-                            cmbSetMacAddress3.Items.Add(szMacAddress);
-                            cmbSetMacAddress4.Items.Add(szMacAddress);
-                            cmbSetMacAddress5.Items.Add(szMacAddress);
-                            cmbSetMacAddress6.Items.Add(szMacAddress);
-                            cmbSetMacAddress7.Items.Add(szMacAddress);
-                            cmbSetMacAddress8.Items.Add(szMacAddress);
-                            // MacAddressの登録があることを確認
-                            int lRegMac = m_ObsanixBTList.Search(0, szMacAddress);
-                            // A registered ID for this address wins. Otherwise the ID is the last
-                            // three address pairs joined, so "01 23 45 67 89 AB " gives "6789AB".
-                            // The offsets 9, 12 and 15 are the fourth to sixth pairs of that
-                            // spaced form.
-                            if ((int)lRegMac >= 0)
-                            {
-                                szDeviceId = m_ObsanixBTList.GetData(1, lRegMac);
-                            }
-                            else
-                            {
-                                // トフッティーID
-                                szDeviceId = szMacAddress.Substring(9, 2);
-                                szDeviceId += szMacAddress.Substring(12, 2);
-                                szDeviceId += szMacAddress.Substring(15, 2);
-                            }
-                            cmbSetObsanixId1.Items.Add(szDeviceId);
-                            cmbSetObsanixId2.Items.Add(szDeviceId);
-                            cmbSetObsanixId3.Items.Add(szDeviceId);
-                            cmbSetObsanixId4.Items.Add(szDeviceId);
-                            cmbSetObsanixId5.Items.Add(szDeviceId);
-                            cmbSetObsanixId6.Items.Add(szDeviceId);
-                            cmbSetObsanixId7.Items.Add(szDeviceId);
-                            cmbSetObsanixId8.Items.Add(szDeviceId);
                         }
                     }
                 }
@@ -545,11 +554,6 @@ namespace SolviDex
             int i, j;
             OBSANIX_INFO[] tno = new OBSANIX_INFO[8];
             bool blBlank = false;
-            // 設定情報を初期化
-            for (i = 0; i < 8; i++)
-            {
-                m_ObsanixInfo[i].Init();
-            }
             // 1～8
             // テンポラリへ保存
             if (cmbSetSerialPort1.SelectedIndex >= 0)
@@ -673,6 +677,11 @@ namespace SolviDex
             // Nothing is copied or written unless no duplicate was found.
             if (!blBlank)
             {
+                // 設定情報を初期化
+                for (i = 0; i < 8; i++)
+                {
+                    m_ObsanixInfo[i].Init();
+                }
                 for (i = 0; i < 8; i++)
                 {
                     // m_ObsanixInfo is the caller's array rather than a copy, so the caller sees
@@ -681,7 +690,12 @@ namespace SolviDex
                     m_ObsanixInfo[i].strMacAddress = tno[i].strMacAddress;
                     m_ObsanixInfo[i].strObsanixId = tno[i].strObsanixId;
                 }
-                SaveObsanixInfo(ref m_ObsanixInfo, m_strObsanixFile);
+                if (!SaveObsanixInfo(ref m_ObsanixInfo, m_strObsanixFile))
+                {
+                    MessageBox.Show(SolviDex.Properties.Resources.ids_FailOpenFile,
+                                    SolviDex.Properties.Resources.ids_AplTitle,
+                                    MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
             }
         }
 
@@ -708,18 +722,19 @@ namespace SolviDex
             {
                 int i;
                 // 保存先のファイルを設定
-                FileStream fs = new FileStream(strPath, FileMode.Create, FileAccess.Write);
-
-                // BinaryFormatterを使ってシリアル化
-                BinaryFormatter formatter = new BinaryFormatter();
-
-                for (i = 0; i < 8; i++)
+                using (FileStream fs = new FileStream(strPath, FileMode.Create, FileAccess.Write))
                 {
-                    formatter.Serialize(fs, ObsanixInfo[i]);
-                }
+                    // BinaryFormatterを使ってシリアル化
+                    BinaryFormatter formatter = new BinaryFormatter();
 
-                // 閉じる
-                fs.Close();
+                    for (i = 0; i < 8; i++)
+                    {
+                        formatter.Serialize(fs, ObsanixInfo[i]);
+                    }
+
+                    // 閉じる
+                    fs.Close();
+                }
 
                 lRtn = true;
             }
@@ -820,7 +835,7 @@ namespace SolviDex
 
             if (!string.IsNullOrEmpty(m_ObsanixInfo[0].strPortName))
             {
-                index = cmbSetSerialPort1.FindString(m_ObsanixInfo[0].strPortName);
+                index = cmbSetSerialPort1.FindStringExact(m_ObsanixInfo[0].strPortName);
                 if (index >= 0)
                 {
                     cmbSetSerialPort1.SelectedIndex = index;
@@ -828,7 +843,7 @@ namespace SolviDex
                     cmbSetObsanixId1.SelectedIndex = index;
                 }
             }
-            // Also catches a non-empty port that FindString did not find, since index is still
+            // Also catches a non-empty port that FindStringExact did not find, since index is still
             // negative then.
             if (index < 0)
             {
@@ -840,7 +855,7 @@ namespace SolviDex
             index = -1;
             if (!string.IsNullOrEmpty(m_ObsanixInfo[1].strPortName))
             {
-                index = cmbSetSerialPort2.FindString(m_ObsanixInfo[1].strPortName);
+                index = cmbSetSerialPort2.FindStringExact(m_ObsanixInfo[1].strPortName);
                 if (index >= 0)
                 {
                     cmbSetSerialPort2.SelectedIndex = index;
@@ -857,7 +872,7 @@ namespace SolviDex
             index = -1;
             if (!string.IsNullOrEmpty(m_ObsanixInfo[2].strPortName))
             {
-                index = cmbSetSerialPort3.FindString(m_ObsanixInfo[2].strPortName);
+                index = cmbSetSerialPort3.FindStringExact(m_ObsanixInfo[2].strPortName);
                 if (index >= 0)
                 {
                     cmbSetSerialPort3.SelectedIndex = index;
@@ -874,7 +889,7 @@ namespace SolviDex
             index = -1;
             if (!string.IsNullOrEmpty(m_ObsanixInfo[3].strPortName))
             {
-                index = cmbSetSerialPort4.FindString(m_ObsanixInfo[3].strPortName);
+                index = cmbSetSerialPort4.FindStringExact(m_ObsanixInfo[3].strPortName);
                 if (index >= 0)
                 {
                     cmbSetSerialPort4.SelectedIndex = index;
@@ -891,7 +906,7 @@ namespace SolviDex
             index = -1;
             if (!string.IsNullOrEmpty(m_ObsanixInfo[4].strPortName))
             {
-                index = cmbSetSerialPort5.FindString(m_ObsanixInfo[4].strPortName);
+                index = cmbSetSerialPort5.FindStringExact(m_ObsanixInfo[4].strPortName);
                 if (index >= 0)
                 {
                     cmbSetSerialPort5.SelectedIndex = index;
@@ -908,7 +923,7 @@ namespace SolviDex
             index = -1;
             if (!string.IsNullOrEmpty(m_ObsanixInfo[5].strPortName))
             {
-                index = cmbSetSerialPort6.FindString(m_ObsanixInfo[5].strPortName);
+                index = cmbSetSerialPort6.FindStringExact(m_ObsanixInfo[5].strPortName);
                 if (index >= 0)
                 {
                     cmbSetSerialPort6.SelectedIndex = index;
@@ -925,7 +940,7 @@ namespace SolviDex
             index = -1;
             if (!string.IsNullOrEmpty(m_ObsanixInfo[6].strPortName))
             {
-                index = cmbSetSerialPort7.FindString(m_ObsanixInfo[6].strPortName);
+                index = cmbSetSerialPort7.FindStringExact(m_ObsanixInfo[6].strPortName);
                 if (index >= 0)
                 {
                     cmbSetSerialPort7.SelectedIndex = index;
@@ -942,7 +957,7 @@ namespace SolviDex
             index = -1;
             if (!string.IsNullOrEmpty(m_ObsanixInfo[7].strPortName))
             {
-                index = cmbSetSerialPort8.FindString(m_ObsanixInfo[7].strPortName);
+                index = cmbSetSerialPort8.FindStringExact(m_ObsanixInfo[7].strPortName);
                 if (index >= 0)
                 {
                     cmbSetSerialPort8.SelectedIndex = index;

@@ -157,9 +157,11 @@ namespace SolviDex
             BinaryFormatter bf = new BinaryFormatter();
             // FileMode.Create truncates an existing file before writing, so an exception during
             // Serialize leaves a partial file.
-            FileStream fs = new FileStream(filename, System.IO.FileMode.Create);
-            bf.Serialize(fs, ar);
-            fs.Close();
+            using (FileStream fs = new FileStream(filename, System.IO.FileMode.Create))
+            {
+                bf.Serialize(fs, ar);
+                fs.Close();
+            }
         }
 
         //ファイルロード
@@ -169,11 +171,13 @@ namespace SolviDex
             // The binder limits deserialization to ArrayList, string and object[]; any other type
             // in the file throws SerializationException.
             bf.Binder = new RegistListBinder();
-            FileStream fs = new FileStream(filename, System.IO.FileMode.Open);
-            ArrayList ar = (ArrayList)bf.Deserialize(fs);
-            fs.Close();
+            using (FileStream fs = new FileStream(filename, System.IO.FileMode.Open))
+            {
+                ArrayList ar = (ArrayList)bf.Deserialize(fs);
+                fs.Close();
 
-            return ar;
+                return ar;
+            }
         }
 
     }
@@ -396,9 +400,9 @@ namespace SolviDex
         {
             bool bResult = true;
 
-            // List 1 is read only after list 0 succeeds; if the second file is missing, list 0 has
-            // already been replaced and the pair can be left with unequal counts.
-            if (true == File.Exists(m_strFilePath[0]))
+            // Both lists are read only when both files exist, so a missing second file leaves the
+            // pair as it was.
+            if (true == File.Exists(m_strFilePath[0]) && true == File.Exists(m_strFilePath[1]))
             {
                 m_RegistArray[0] = LoadFile(m_strFilePath[0]);
 
@@ -436,9 +440,11 @@ namespace SolviDex
         private void SaveFile(ArrayList ar, string filename)
         {
             BinaryFormatter bf = new BinaryFormatter();
-            FileStream fs = new FileStream(filename, System.IO.FileMode.Create);
-            bf.Serialize(fs, ar);
-            fs.Close();
+            using (FileStream fs = new FileStream(filename, System.IO.FileMode.Create))
+            {
+                bf.Serialize(fs, ar);
+                fs.Close();
+            }
         }
 
         //ファイルロード
@@ -446,11 +452,13 @@ namespace SolviDex
         {
             BinaryFormatter bf = new BinaryFormatter();
             bf.Binder = new RegistListBinder();
-            FileStream fs = new FileStream(filename, System.IO.FileMode.Open);
-            ArrayList ar = (ArrayList)bf.Deserialize(fs);
-            fs.Close();
+            using (FileStream fs = new FileStream(filename, System.IO.FileMode.Open))
+            {
+                ArrayList ar = (ArrayList)bf.Deserialize(fs);
+                fs.Close();
 
-            return ar;
+                return ar;
+            }
         }
     }
 

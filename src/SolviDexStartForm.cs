@@ -322,6 +322,8 @@ namespace SolviDex
                 int i;
                 using (FileStream fs = new FileStream(strPath, FileMode.Open, FileAccess.Read)) {
                     BinaryFormatter formatter = new BinaryFormatter();
+                    // Any type other than OBSANIX_INFO in the file throws SerializationException.
+                    formatter.Binder = new ObsanixInfoBinder();
                     // Records are read back in array order, so the file must hold at least
                     // OBSANIX_NUM consecutive serialized OBSANIX_INFO objects; a shorter file
                     // stops with SerializationException after the entries already replaced.

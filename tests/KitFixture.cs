@@ -8,7 +8,8 @@ namespace SolviDex.Tests
     /// <summary>
     /// Runs the kit stand-in (stubs/ObsanixKit) in a new folder that becomes the current one, as the
     /// program finds its ports and the port list there: COM3 an "Eb" kit on BTHENUM, COM4 another
-    /// kit on BTMUSB, COM5 a port where no kit answers.
+    /// kit on BTMUSB, COM5 a port where no kit answers; listed before them, COM31, a Bluetooth port
+    /// whose address cannot be read.
     /// </summary>
     public class KitFixture : IDisposable
     {
@@ -34,6 +35,7 @@ namespace SolviDex.Tests
                 RedirectStandardOutput = true,
             });
             Assert.Equal("ready", m_Kit.StandardOutput.ReadLine());
+            File.WriteAllText("Win32_PnPEntity.txt", "Bluetooth (COM31)\tBluetooth (COM31)\t\n" + File.ReadAllText("Win32_PnPEntity.txt"));
         }
 
         public void Dispose()

@@ -1,7 +1,9 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using SolviDex.Properties;
+using Mono.Unix;
 using Xunit;
 
 namespace SolviDex.Tests
@@ -25,15 +27,15 @@ namespace SolviDex.Tests
             start.m_ObsanixBTList.AddRegist("00 12 4B 3B 7C 02 ", "B00002");
             OpenPortSettings(start, dialog =>
             {
-                Assert.Equal(new[] { "COM3", "COM4", "COM5" }, Ui.Get<ComboBox>(dialog, "cmbSetSerialPort8").Items.Cast<string>());
-                Assert.Equal(new[] { "00 12 4B 3B 7C 01 ", "00 12 4B 3B 7C 02 ", "00 12 4B 3B 7C 03 " },
+                Assert.Equal(new[] { "COM31", "COM3", "COM4", "COM5" }, Ui.Get<ComboBox>(dialog, "cmbSetSerialPort8").Items.Cast<string>());
+                Assert.Equal(new[] { "****", "00 12 4B 3B 7C 01 ", "00 12 4B 3B 7C 02 ", "00 12 4B 3B 7C 03 " },
                     Ui.Get<ComboBox>(dialog, "cmbSetMacAddress1").Items.Cast<string>());
-                Assert.Equal(new[] { "3B7C01", "B00002", "3B7C03" }, Ui.Get<ComboBox>(dialog, "cmbSetObsanixId1").Items.Cast<string>());
+                Assert.Equal(new[] { "****", "3B7C01", "B00002", "3B7C03" }, Ui.Get<ComboBox>(dialog, "cmbSetObsanixId1").Items.Cast<string>());
 
-                Ui.Get<ComboBox>(dialog, "cmbSetSerialPort1").SelectedIndex = 1;
-                Ui.Get<ComboBox>(dialog, "cmbSetSerialPort2").SelectedIndex = 1;
+                Ui.Get<ComboBox>(dialog, "cmbSetSerialPort1").SelectedIndex = 2;
+                Ui.Get<ComboBox>(dialog, "cmbSetSerialPort2").SelectedIndex = 2;
                 Assert.Equal(new[] { Resources.ids_FailSamePort }, Ui.Messages(() => Ui.Click(dialog, "btnSave")));
-                Ui.Get<ComboBox>(dialog, "cmbSetObsanixId2").SelectedIndex = 0;
+                Ui.Get<ComboBox>(dialog, "cmbSetObsanixId2").SelectedIndex = 1;
                 Assert.Equal("COM3", Ui.Get<ComboBox>(dialog, "cmbSetSerialPort2").SelectedItem);
                 Assert.Empty(Ui.Messages(() => Ui.Click(dialog, "btnSave")));
                 Ui.Click(dialog, "btnClear");
@@ -46,10 +48,20 @@ namespace SolviDex.Tests
                 Assert.Equal("COM4", Ui.Get<ComboBox>(dialog, "cmbSetSerialPort1").SelectedItem);
                 Assert.Equal("3B7C01", Ui.Get<ComboBox>(dialog, "cmbSetObsanixId2").SelectedItem);
                 Assert.Equal(-1, Ui.Get<ComboBox>(dialog, "cmbSetSerialPort3").SelectedIndex);
+                // a rejected save keeps the saved choice
+                Ui.Get<ComboBox>(dialog, "cmbSetSerialPort3").SelectedIndex = 2;
+                Assert.Equal(new[] { Resources.ids_FailSamePort }, Ui.Messages(() => Ui.Click(dialog, "btnSave")));
             });
+            Assert.Equal("COM4", start.m_ObsanixInfo[0].strPortName);
             OBSANIX_INFO[] restarted = new SolviDexStartForm().m_ObsanixInfo;
             Assert.Equal(new[] { "COM4", "COM3", "" }, restarted.Take(3).Select(k => k.strPortName));
             Assert.Equal("00 12 4B 3B 7C 01 ", restarted[1].strMacAddress);
+
+            // a save that cannot be written says so and leaves no file open
+            start.m_strObsanixFile = "/dev/full";
+            OpenPortSettings(start, dialog =>
+                Assert.Equal(new[] { Resources.ids_FailOpenFile }, Ui.Messages(() => Ui.Click(dialog, "btnSave"))));
+            Assert.DoesNotContain("/dev/full", Directory.GetFiles("/proc/self/fd").Select(UnixPath.TryReadLink));
         }
 
         [Fact]

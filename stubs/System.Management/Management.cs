@@ -10,7 +10,7 @@ namespace System.Management
     /// A WMI class whose instances are the lines of the file &lt;className&gt;.txt in the current
     /// folder. Each line is one instance: Name, Caption and DeviceID separated by tabs.
     /// </summary>
-    public class ManagementClass
+    public class ManagementClass : IDisposable
     {
         private static readonly string[] m_PropertyNames = { "Name", "Caption", "DeviceID" };
         private string m_strClassName;
@@ -49,9 +49,16 @@ namespace System.Management
             }
             return new ManagementObjectCollection(list);
         }
+
+        /// <summary>
+        /// The stand-ins hold no WMI handle, so this and the other Dispose methods release nothing.
+        /// </summary>
+        public void Dispose()
+        {
+        }
     }
 
-    public class ManagementObjectCollection : IEnumerable
+    public class ManagementObjectCollection : IEnumerable, IDisposable
     {
         private List<ManagementObject> m_List;
 
@@ -64,9 +71,13 @@ namespace System.Management
         {
             return m_List.GetEnumerator();
         }
+
+        public void Dispose()
+        {
+        }
     }
 
-    public class ManagementObject
+    public class ManagementObject : IDisposable
     {
         private Dictionary<string, object> m_Properties;
 
@@ -86,6 +97,10 @@ namespace System.Management
                 return value;
             }
             return null;
+        }
+
+        public void Dispose()
+        {
         }
     }
 }
