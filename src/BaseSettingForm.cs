@@ -143,7 +143,7 @@ namespace SolviDex
 			RegistListForm	reg = new RegistListForm();
 
 			// 作業者リストを取得する
-			reg.SetData(ref m_WorkerList, 0);
+			reg.SetData(ref m_WorkerList, RegistListForm.REG_WORKER);
 
 			// 参照ダイアログ表示
 			reg.ShowDialog();
@@ -188,7 +188,7 @@ namespace SolviDex
 			RegistListForm	reg = new RegistListForm();
 
 			// 試薬リストを取得する
-			reg.SetData(ref m_ReagentList, 1);
+			reg.SetData(ref m_ReagentList, RegistListForm.REG_REAGENT);
 
 			// 参照ダイアログ表示
 			reg.ShowDialog();
@@ -234,7 +234,7 @@ namespace SolviDex
 			RegistListForm	reg = new RegistListForm();
 
 			// チップリストを取得する
-			reg.SetData(ref m_ChipList, 2);
+			reg.SetData(ref m_ChipList, RegistListForm.REG_CHIP);
 
 			// 参照ダイアログ表示
 			reg.ShowDialog();

@@ -28,9 +28,9 @@ namespace SolviDex
 		public void DataReset()
 		{
 			InspectionHeader.nFileType			= 0;
-			// Defaults after a reset are type 2 and value 1000; every other numeric header field
+			// Defaults after a reset are type Mode2000 and value 1000; every other numeric header field
 			// goes back to 0.
-			InspectionHeader.nObsanixType		= 2;
+			InspectionHeader.nObsanixType		= (int)DispenserDefine.eObsanix.Mode2000;
             InspectionHeader.nObsanixValue = 1000;
             InspectionHeader.nInspectionMode	= 0;
 			InspectionHeader.strWorkerName		= "";

@@ -1177,13 +1177,13 @@ namespace SolviDex
                 strText = Resources.ids_LogTitleValue;
                 switch (m_DispenseLogData.InspectionHeader.nObsanixType)
                 {
-                    case 0: // 2020
+                    case (int)DispenserDefine.eObsanix.Mode2020:
                         strText += "20";
                         break;
-                    case 1: // 2250
+                    case (int)DispenserDefine.eObsanix.Mode2250:
                         strText += "250";
                         break;
-                    case 2: //2000
+                    case (int)DispenserDefine.eObsanix.Mode2000:
                         strText += "1000";
                         break;
                 }

@@ -12,7 +12,7 @@ namespace SolviDex
     public partial class ObsanixExecuteInfo2Form : Form
     {
         // 機能モード 256:検査パターン登録
-        private const uint FUNCTION_PATTERN_REGIST = 256u;
+        public const uint FUNCTION_PATTERN_REGIST = 256u;
 
         private REGIST_LIST m_DataPathList;
         private DISPENSE_DATA m_DispenseData;

@@ -552,7 +552,7 @@ namespace SolviDex
         private void btnSave_Click(object sender, EventArgs e)
         {
             int i, j;
-            OBSANIX_INFO[] tno = new OBSANIX_INFO[8];
+            OBSANIX_INFO[] tno = new OBSANIX_INFO[SolviDexStartForm.OBSANIX_NUM];
             bool blBlank = false;
             // 1～8
             // テンポラリへ保存
@@ -658,9 +658,9 @@ namespace SolviDex
             }
             // Checks every pair once (i < j). Each duplicate pair shows its own message, so three
             // slots on one port show three messages, for pairs (0,1), (0,2) and (1,2).
-            for (i = 0; i < 8; i++)
+            for (i = 0; i < SolviDexStartForm.OBSANIX_NUM; i++)
             {
-                for (j = (i + 1); j < 8; j++)
+                for (j = (i + 1); j < SolviDexStartForm.OBSANIX_NUM; j++)
                 {
                     // Two unassigned slots compare equal, so the empty check keeps them from
                     // counting as duplicates.
@@ -678,11 +678,11 @@ namespace SolviDex
             if (!blBlank)
             {
                 // 設定情報を初期化
-                for (i = 0; i < 8; i++)
+                for (i = 0; i < SolviDexStartForm.OBSANIX_NUM; i++)
                 {
                     m_ObsanixInfo[i].Init();
                 }
-                for (i = 0; i < 8; i++)
+                for (i = 0; i < SolviDexStartForm.OBSANIX_NUM; i++)
                 {
                     // m_ObsanixInfo is the caller's array rather than a copy, so the caller sees
                     // these writes as soon as they happen.
@@ -727,7 +727,7 @@ namespace SolviDex
                     // BinaryFormatterを使ってシリアル化
                     BinaryFormatter formatter = new BinaryFormatter();
 
-                    for (i = 0; i < 8; i++)
+                    for (i = 0; i < SolviDexStartForm.OBSANIX_NUM; i++)
                     {
                         formatter.Serialize(fs, ObsanixInfo[i]);
                     }

@@ -120,10 +120,10 @@ namespace SolviDex
             else
             {
                 // 登録済みフォルダの確認
-                strFilePath = m_DataPathList.GetData(0);
+                strFilePath = m_DataPathList.GetData((int)REGIST_LIST.PATH.PATTERN);
                 // Registered folders are created again if they were removed since the last run.
                 CheckDataPath(strFilePath);
-                strFilePath = m_DataPathList.GetData(1);
+                strFilePath = m_DataPathList.GetData((int)REGIST_LIST.PATH.LOG);
                 CheckDataPath(strFilePath);
             }
 
@@ -213,9 +213,9 @@ namespace SolviDex
             if( m_PathSettingFrm.m_bChanged == true )
             {
                 // Folders are checked and created only when the dialog reports a change.
-                string strPath = m_DataPathList.GetData(0);
+                string strPath = m_DataPathList.GetData((int)REGIST_LIST.PATH.PATTERN);
                 CheckDataPath(strPath);
-                strPath = m_DataPathList.GetData(1);
+                strPath = m_DataPathList.GetData((int)REGIST_LIST.PATH.LOG);
                 CheckDataPath(strPath);
             }
             btnPathSetting.Enabled = true;
@@ -248,7 +248,7 @@ namespace SolviDex
             // パターン情報
             m_ObsanixExeInfo2Form.SetDispenseData(ref m_DispenseMakeData);
             // 機能モード 256:検査パターン登録
-            m_ObsanixExeInfo2Form.SetFunctionMode(256u);
+            m_ObsanixExeInfo2Form.SetFunctionMode(ObsanixExecuteInfo2Form.FUNCTION_PATTERN_REGIST);
             m_ObsanixExeInfo2Form.ShowDialog();
 
             btnPatternRegist.Enabled = true;
