@@ -647,7 +647,7 @@ namespace SolviDex
                                 nState = 2;
                                 break;
                             case 2:
-                                wDataSize |= (UInt16)(byRead[0] << 8);
+                                wDataSize |= byRead[0] << 8;
                                 byBufR[nCount++] = byRead[0];
                                 nState = 3;
                                 break;
@@ -1135,7 +1135,7 @@ namespace SolviDex
             {
                 strPath += "\\";
                 strPath += strFileName;
-                PdfWriter wtr = PdfWriter.GetInstance(doc, new FileStream(strPath, FileMode.Create));
+                PdfWriter.GetInstance(doc, new FileStream(strPath, FileMode.Create));
 
                 _Font normalFont = new _Font(
                     BaseFont.CreateFont("HeiseiMin-W3", "UniJIS-UCS2-HW-H", false), 10);
@@ -1279,8 +1279,7 @@ namespace SolviDex
                     {
                         break;
                     }
-                    int ival = i + 1;
-                    strText = ival.ToString();
+                    strText = (i + 1).ToString();
                     cell = new Cell(new Phrase(strText, normalFont));
                     table.AddCell(cell);
                     double val = m_DispenseLogData.InspectionData[i].nValue;

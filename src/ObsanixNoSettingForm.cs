@@ -246,7 +246,7 @@ namespace SolviDex
                             case 2:
                                 // The high byte is shifted by 8 and added, so bytes 08 00 give 8
                                 // and 00 01 give 256.
-                                nReceiveBytes += (int)((int)byStatus[0] << 8);
+                                nReceiveBytes += byStatus[0] << 8;
                                 byBufR[nPutBytes++] = byStatus[0];
                                 nStep = 3;
                                 break;
@@ -427,12 +427,8 @@ namespace SolviDex
             {
                 // Matches COM1 to COM999. The first match in the device name is taken as the port
                 // name.
-                string sPattern1 = "(COM[1-9][0-9]?[0-9]?)";
-                Regex rs1 = new Regex(sPattern1);
-                string sPattern2 = "Bluetooth Serial Port";
-                Regex rs2 = new Regex(sPattern2);
-                string sPattern3 = "Bluetooth";
-                Regex rs3 = new Regex(sPattern3);
+                Regex rs1 = new Regex("(COM[1-9][0-9]?[0-9]?)");
+                Regex rs3 = new Regex("Bluetooth");
 
                 foreach (ManagementObject mo in moc1)
                 {
@@ -448,8 +444,6 @@ namespace SolviDex
                         // Only devices whose name contains "Bluetooth" are listed.
                         if (rs3.IsMatch(strValue1))
                         {
-                            mo.GetPropertyValue("Caption");
-
                             object oTest3 = mo.GetPropertyValue("DeviceID");
                             string sTest;
 
@@ -562,7 +556,7 @@ namespace SolviDex
                             {
                                 break;
                             }
-                            strObsanixId += ((char)cInput).ToString();
+                            strObsanixId += cInput.ToString();
                         }
 
                         textObsanixId.Text = strObsanixId;  // 印字機ID文字部印刷文字領域の参照データを格納する

@@ -145,7 +145,7 @@ namespace SolviDex
             // always point at the same entry. Their own handlers then set this list to the same
             // index. ComboBox raises SelectedIndexChanged only when the index actually changes, so
             // the round trip stops there. An index of -1 clears all three.
-            int iSelectedIndex = (int)cmbSetSerialPort1.SelectedIndex;
+            int iSelectedIndex = cmbSetSerialPort1.SelectedIndex;
             cmbSetMacAddress1.SelectedIndex = iSelectedIndex;
             cmbSetObsanixId1.SelectedIndex = iSelectedIndex;
             // DoEvents pumps pending messages, including the repaint requested by Invalidate, so
@@ -156,7 +156,7 @@ namespace SolviDex
 
         private void cmbSetMacAddress1_SelectedIndexChanged(object sender, EventArgs e)
         {
-            int iSelectedIndex = (int)cmbSetMacAddress1.SelectedIndex;
+            int iSelectedIndex = cmbSetMacAddress1.SelectedIndex;
             cmbSetSerialPort1.SelectedIndex = iSelectedIndex;
             cmbSetObsanixId1.SelectedIndex = iSelectedIndex;
             Invalidate();
@@ -165,7 +165,7 @@ namespace SolviDex
 
         private void cmbSetObsanixId1_SelectedIndexChanged(object sender, EventArgs e)
         {
-            int iSelectedIndex = (int)cmbSetObsanixId1.SelectedIndex;
+            int iSelectedIndex = cmbSetObsanixId1.SelectedIndex;
             cmbSetSerialPort1.SelectedIndex = iSelectedIndex;
             cmbSetMacAddress1.SelectedIndex = iSelectedIndex;
             Invalidate();
@@ -177,7 +177,7 @@ namespace SolviDex
         /// </summary>
         private void cmbSetSerialPort2_SelectedIndexChanged(object sender, EventArgs e)
         {
-            int iSelectedIndex = (int)cmbSetSerialPort2.SelectedIndex;
+            int iSelectedIndex = cmbSetSerialPort2.SelectedIndex;
             cmbSetMacAddress2.SelectedIndex = iSelectedIndex;
             cmbSetObsanixId2.SelectedIndex = iSelectedIndex;
             Invalidate();
@@ -186,7 +186,7 @@ namespace SolviDex
 
         private void cmbSetMacAddress2_SelectedIndexChanged(object sender, EventArgs e)
         {
-            int iSelectedIndex = (int)cmbSetMacAddress2.SelectedIndex;
+            int iSelectedIndex = cmbSetMacAddress2.SelectedIndex;
             cmbSetSerialPort2.SelectedIndex = iSelectedIndex;
             cmbSetObsanixId2.SelectedIndex = iSelectedIndex;
             Invalidate();
@@ -195,7 +195,7 @@ namespace SolviDex
 
         private void cmbSetObsanixId2_SelectedIndexChanged(object sender, EventArgs e)
         {
-            int iSelectedIndex = (int)cmbSetObsanixId2.SelectedIndex;
+            int iSelectedIndex = cmbSetObsanixId2.SelectedIndex;
             cmbSetSerialPort2.SelectedIndex = iSelectedIndex;
             cmbSetMacAddress2.SelectedIndex = iSelectedIndex;
             Invalidate();
@@ -204,7 +204,7 @@ namespace SolviDex
 
         private void cmbSetSerialPort3_SelectedIndexChanged(object sender, EventArgs e)
         {
-            int iSelectedIndex = (int)cmbSetSerialPort3.SelectedIndex;
+            int iSelectedIndex = cmbSetSerialPort3.SelectedIndex;
             cmbSetMacAddress3.SelectedIndex = iSelectedIndex;
             cmbSetObsanixId3.SelectedIndex = iSelectedIndex;
             Invalidate();
@@ -213,7 +213,7 @@ namespace SolviDex
 
         private void cmbSetMacAddress3_SelectedIndexChanged(object sender, EventArgs e)
         {
-            int iSelectedIndex = (int)cmbSetMacAddress3.SelectedIndex;
+            int iSelectedIndex = cmbSetMacAddress3.SelectedIndex;
             cmbSetSerialPort3.SelectedIndex = iSelectedIndex;
             cmbSetObsanixId3.SelectedIndex = iSelectedIndex;
             Invalidate();
@@ -222,7 +222,7 @@ namespace SolviDex
 
         private void cmbSetObsanixId3_SelectedIndexChanged(object sender, EventArgs e)
         {
-            int iSelectedIndex = (int)cmbSetObsanixId3.SelectedIndex;
+            int iSelectedIndex = cmbSetObsanixId3.SelectedIndex;
             cmbSetSerialPort3.SelectedIndex = iSelectedIndex;
             cmbSetMacAddress3.SelectedIndex = iSelectedIndex;
             Invalidate();
@@ -231,7 +231,7 @@ namespace SolviDex
 
         private void cmbSetSerialPort4_SelectedIndexChanged(object sender, EventArgs e)
         {
-            int iSelectedIndex = (int)cmbSetSerialPort4.SelectedIndex;
+            int iSelectedIndex = cmbSetSerialPort4.SelectedIndex;
             cmbSetMacAddress4.SelectedIndex = iSelectedIndex;
             cmbSetObsanixId4.SelectedIndex = iSelectedIndex;
             Invalidate();
@@ -240,7 +240,7 @@ namespace SolviDex
 
         private void cmbSetMacAddress4_SelectedIndexChanged(object sender, EventArgs e)
         {
-            int iSelectedIndex = (int)cmbSetMacAddress4.SelectedIndex;
+            int iSelectedIndex = cmbSetMacAddress4.SelectedIndex;
             cmbSetSerialPort4.SelectedIndex = iSelectedIndex;
             cmbSetObsanixId4.SelectedIndex = iSelectedIndex;
             Invalidate();
@@ -249,7 +249,7 @@ namespace SolviDex
 
         private void cmbSetObsanixId4_SelectedIndexChanged(object sender, EventArgs e)
         {
-            int iSelectedIndex = (int)cmbSetObsanixId4.SelectedIndex;
+            int iSelectedIndex = cmbSetObsanixId4.SelectedIndex;
             cmbSetSerialPort4.SelectedIndex = iSelectedIndex;
             cmbSetMacAddress4.SelectedIndex = iSelectedIndex;
             Invalidate();
@@ -258,7 +258,7 @@ namespace SolviDex
 
         private void cmbSetSerialPort5_SelectedIndexChanged(object sender, EventArgs e)
         {
-            int iSelectedIndex = (int)cmbSetSerialPort5.SelectedIndex;
+            int iSelectedIndex = cmbSetSerialPort5.SelectedIndex;
             cmbSetMacAddress5.SelectedIndex = iSelectedIndex;
             cmbSetObsanixId5.SelectedIndex = iSelectedIndex;
             Invalidate();
@@ -267,7 +267,7 @@ namespace SolviDex
 
         private void cmbSetMacAddress5_SelectedIndexChanged(object sender, EventArgs e)
         {
-            int iSelectedIndex = (int)cmbSetMacAddress5.SelectedIndex;
+            int iSelectedIndex = cmbSetMacAddress5.SelectedIndex;
             cmbSetSerialPort5.SelectedIndex = iSelectedIndex;
             cmbSetObsanixId5.SelectedIndex = iSelectedIndex;
             Invalidate();
@@ -276,7 +276,7 @@ namespace SolviDex
 
         private void cmbSetObsanixId5_SelectedIndexChanged(object sender, EventArgs e)
         {
-            int iSelectedIndex = (int)cmbSetObsanixId5.SelectedIndex;
+            int iSelectedIndex = cmbSetObsanixId5.SelectedIndex;
             cmbSetSerialPort5.SelectedIndex = iSelectedIndex;
             cmbSetMacAddress5.SelectedIndex = iSelectedIndex;
             Invalidate();
@@ -285,7 +285,7 @@ namespace SolviDex
 
         private void cmbSetSerialPort6_SelectedIndexChanged(object sender, EventArgs e)
         {
-            int iSelectedIndex = (int)cmbSetSerialPort6.SelectedIndex;
+            int iSelectedIndex = cmbSetSerialPort6.SelectedIndex;
             cmbSetMacAddress6.SelectedIndex = iSelectedIndex;
             cmbSetObsanixId6.SelectedIndex = iSelectedIndex;
             Invalidate();
@@ -294,7 +294,7 @@ namespace SolviDex
 
         private void cmbSetMacAddress6_SelectedIndexChanged(object sender, EventArgs e)
         {
-            int iSelectedIndex = (int)cmbSetMacAddress6.SelectedIndex;
+            int iSelectedIndex = cmbSetMacAddress6.SelectedIndex;
             cmbSetSerialPort6.SelectedIndex = iSelectedIndex;
             cmbSetObsanixId6.SelectedIndex = iSelectedIndex;
             Invalidate();
@@ -303,7 +303,7 @@ namespace SolviDex
 
         private void cmbSetObsanixId6_SelectedIndexChanged(object sender, EventArgs e)
         {
-            int iSelectedIndex = (int)cmbSetObsanixId6.SelectedIndex;
+            int iSelectedIndex = cmbSetObsanixId6.SelectedIndex;
             cmbSetSerialPort6.SelectedIndex = iSelectedIndex;
             cmbSetMacAddress6.SelectedIndex = iSelectedIndex;
             Invalidate();
@@ -312,7 +312,7 @@ namespace SolviDex
 
         private void cmbSetSerialPort7_SelectedIndexChanged(object sender, EventArgs e)
         {
-            int iSelectedIndex = (int)cmbSetSerialPort7.SelectedIndex;
+            int iSelectedIndex = cmbSetSerialPort7.SelectedIndex;
             cmbSetMacAddress7.SelectedIndex = iSelectedIndex;
             cmbSetObsanixId7.SelectedIndex = iSelectedIndex;
             Invalidate();
@@ -321,7 +321,7 @@ namespace SolviDex
 
         private void cmbSetMacAddress7_SelectedIndexChanged(object sender, EventArgs e)
         {
-            int iSelectedIndex = (int)cmbSetMacAddress7.SelectedIndex;
+            int iSelectedIndex = cmbSetMacAddress7.SelectedIndex;
             cmbSetSerialPort7.SelectedIndex = iSelectedIndex;
             cmbSetObsanixId7.SelectedIndex = iSelectedIndex;
             Invalidate();
@@ -330,7 +330,7 @@ namespace SolviDex
 
         private void cmbSetObsanixId7_SelectedIndexChanged(object sender, EventArgs e)
         {
-            int iSelectedIndex = (int)cmbSetObsanixId7.SelectedIndex;
+            int iSelectedIndex = cmbSetObsanixId7.SelectedIndex;
             cmbSetSerialPort7.SelectedIndex = iSelectedIndex;
             cmbSetMacAddress7.SelectedIndex = iSelectedIndex;
             Invalidate();
@@ -339,7 +339,7 @@ namespace SolviDex
 
         private void cmbSetSerialPort8_SelectedIndexChanged(object sender, EventArgs e)
         {
-            int iSelectedIndex = (int)cmbSetSerialPort8.SelectedIndex;
+            int iSelectedIndex = cmbSetSerialPort8.SelectedIndex;
             cmbSetMacAddress8.SelectedIndex = iSelectedIndex;
             cmbSetObsanixId8.SelectedIndex = iSelectedIndex;
             Invalidate();
@@ -348,7 +348,7 @@ namespace SolviDex
 
         private void cmbSetMacAddress8_SelectedIndexChanged(object sender, EventArgs e)
         {
-            int iSelectedIndex = (int)cmbSetMacAddress8.SelectedIndex;
+            int iSelectedIndex = cmbSetMacAddress8.SelectedIndex;
             cmbSetSerialPort8.SelectedIndex = iSelectedIndex;
             cmbSetObsanixId8.SelectedIndex = iSelectedIndex;
             Invalidate();
@@ -357,7 +357,7 @@ namespace SolviDex
 
         private void cmbSetObsanixId8_SelectedIndexChanged(object sender, EventArgs e)
         {
-            int iSelectedIndex = (int)cmbSetObsanixId8.SelectedIndex;
+            int iSelectedIndex = cmbSetObsanixId8.SelectedIndex;
             cmbSetSerialPort8.SelectedIndex = iSelectedIndex;
             cmbSetMacAddress8.SelectedIndex = iSelectedIndex;
             Invalidate();
@@ -408,7 +408,6 @@ namespace SolviDex
                 // Matches COM followed by one to three digits with no leading zero (COM1 to COM999).
                 // The first match in the Name is used, so "Link (COM12)" yields "COM12".
                 var portregex = new Regex(@"(COM[1-9][0-9]?[0-9]?)");
-                var comdeviceregex = new Regex(@"Bluetooth Serial Port");
                 var caption = new Regex(@"Bluetooth");
 
                 // Enumerate all Bluetooth Serial Port ports, and add them to the dropbox.
@@ -429,7 +428,6 @@ namespace SolviDex
                             // and the test is case-sensitive.
                             if (caption.IsMatch(szName))
                             {
-                                var cap = m.GetPropertyValue("Caption");
                                 var cs = m.GetPropertyValue("DeviceID");
                                 string szDeviceId;
                                 // Stays "****" when DeviceID is null or starts with neither BTMUSB nor
@@ -479,7 +477,7 @@ namespace SolviDex
                                     // three address pairs joined, so "01 23 45 67 89 AB " gives "6789AB".
                                     // The offsets 9, 12 and 15 are the fourth to sixth pairs of that
                                     // spaced form; an address that could not be read keeps "****" as ID.
-                                    if ((int)lRegMac >= 0)
+                                    if (lRegMac >= 0)
                                     {
                                         szDeviceId = m_ObsanixBTList.GetData(1, lRegMac);
                                     }
@@ -560,9 +558,9 @@ namespace SolviDex
             {
                 // Address and ID are read at whatever index their lists hold, which the sync
                 // handlers keep equal to the port's index.
-                tno[0].strPortName    = (string)cmbSetSerialPort1.SelectedItem.ToString();
-                tno[0].strMacAddress  = (string)cmbSetMacAddress1.SelectedItem.ToString();
-                tno[0].strObsanixId   = (string)cmbSetObsanixId1.SelectedItem.ToString();
+                tno[0].strPortName    = cmbSetSerialPort1.SelectedItem.ToString();
+                tno[0].strMacAddress  = cmbSetMacAddress1.SelectedItem.ToString();
+                tno[0].strObsanixId   = cmbSetObsanixId1.SelectedItem.ToString();
             }
             else
             {
@@ -574,9 +572,9 @@ namespace SolviDex
             }
             if (cmbSetSerialPort2.SelectedIndex >= 0)
             {
-                tno[1].strPortName   = (string)cmbSetSerialPort2.SelectedItem.ToString();
-                tno[1].strMacAddress = (string)cmbSetMacAddress2.SelectedItem.ToString();
-                tno[1].strObsanixId  = (string)cmbSetObsanixId2.SelectedItem.ToString();
+                tno[1].strPortName   = cmbSetSerialPort2.SelectedItem.ToString();
+                tno[1].strMacAddress = cmbSetMacAddress2.SelectedItem.ToString();
+                tno[1].strObsanixId  = cmbSetObsanixId2.SelectedItem.ToString();
             }
             else
             {
@@ -586,9 +584,9 @@ namespace SolviDex
             }
             if (cmbSetSerialPort3.SelectedIndex >= 0)
             {
-                tno[2].strPortName   = (string)cmbSetSerialPort3.SelectedItem.ToString();
-                tno[2].strMacAddress = (string)cmbSetMacAddress3.SelectedItem.ToString();
-                tno[2].strObsanixId  = (string)cmbSetObsanixId3.SelectedItem.ToString();
+                tno[2].strPortName   = cmbSetSerialPort3.SelectedItem.ToString();
+                tno[2].strMacAddress = cmbSetMacAddress3.SelectedItem.ToString();
+                tno[2].strObsanixId  = cmbSetObsanixId3.SelectedItem.ToString();
             }
             else
             {
@@ -598,9 +596,9 @@ namespace SolviDex
             }
             if (cmbSetSerialPort4.SelectedIndex >= 0)
             {
-                tno[3].strPortName   = (string)cmbSetSerialPort4.SelectedItem.ToString();
-                tno[3].strMacAddress = (string)cmbSetMacAddress4.SelectedItem.ToString();
-                tno[3].strObsanixId  = (string)cmbSetObsanixId4.SelectedItem.ToString();
+                tno[3].strPortName   = cmbSetSerialPort4.SelectedItem.ToString();
+                tno[3].strMacAddress = cmbSetMacAddress4.SelectedItem.ToString();
+                tno[3].strObsanixId  = cmbSetObsanixId4.SelectedItem.ToString();
             }
             else
             {
@@ -610,9 +608,9 @@ namespace SolviDex
             }
             if (cmbSetSerialPort5.SelectedIndex >= 0)
             {
-                tno[4].strPortName   = (string)cmbSetSerialPort5.SelectedItem.ToString();
-                tno[4].strMacAddress = (string)cmbSetMacAddress5.SelectedItem.ToString();
-                tno[4].strObsanixId  = (string)cmbSetObsanixId5.SelectedItem.ToString();
+                tno[4].strPortName   = cmbSetSerialPort5.SelectedItem.ToString();
+                tno[4].strMacAddress = cmbSetMacAddress5.SelectedItem.ToString();
+                tno[4].strObsanixId  = cmbSetObsanixId5.SelectedItem.ToString();
             }
             else
             {
@@ -622,9 +620,9 @@ namespace SolviDex
             }
             if (cmbSetSerialPort6.SelectedIndex >= 0)
             {
-                tno[5].strPortName   = (string)cmbSetSerialPort6.SelectedItem.ToString();
-                tno[5].strMacAddress = (string)cmbSetMacAddress6.SelectedItem.ToString();
-                tno[5].strObsanixId  = (string)cmbSetObsanixId6.SelectedItem.ToString();
+                tno[5].strPortName   = cmbSetSerialPort6.SelectedItem.ToString();
+                tno[5].strMacAddress = cmbSetMacAddress6.SelectedItem.ToString();
+                tno[5].strObsanixId  = cmbSetObsanixId6.SelectedItem.ToString();
             }
             else
             {
@@ -634,9 +632,9 @@ namespace SolviDex
             }
             if (cmbSetSerialPort7.SelectedIndex >= 0)
             {
-                tno[6].strPortName   = (string)cmbSetSerialPort7.SelectedItem.ToString();
-                tno[6].strMacAddress = (string)cmbSetMacAddress7.SelectedItem.ToString();
-                tno[6].strObsanixId  = (string)cmbSetObsanixId7.SelectedItem.ToString();
+                tno[6].strPortName   = cmbSetSerialPort7.SelectedItem.ToString();
+                tno[6].strMacAddress = cmbSetMacAddress7.SelectedItem.ToString();
+                tno[6].strObsanixId  = cmbSetObsanixId7.SelectedItem.ToString();
             }
             else
             {
@@ -646,9 +644,9 @@ namespace SolviDex
             }
             if (cmbSetSerialPort8.SelectedIndex >= 0)
             {
-                tno[7].strPortName   = (string)cmbSetSerialPort8.SelectedItem.ToString();
-                tno[7].strMacAddress = (string)cmbSetMacAddress8.SelectedItem.ToString();
-                tno[7].strObsanixId  = (string)cmbSetObsanixId8.SelectedItem.ToString();
+                tno[7].strPortName   = cmbSetSerialPort8.SelectedItem.ToString();
+                tno[7].strMacAddress = cmbSetMacAddress8.SelectedItem.ToString();
+                tno[7].strObsanixId  = cmbSetObsanixId8.SelectedItem.ToString();
             }
             else
             {

@@ -120,7 +120,7 @@ namespace SolviDex
             //リストの範囲内だったら登録
             if (m_RegistArray.Count > nIndex)
             {
-                m_RegistArray[nIndex] = (string)strData;
+                m_RegistArray[nIndex] = strData;
             }
 
         }

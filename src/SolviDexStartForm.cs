@@ -328,8 +328,7 @@ namespace SolviDex
                     // OBSANIX_NUM consecutive serialized OBSANIX_INFO objects; a shorter file
                     // stops with SerializationException after the entries already replaced.
                     for (i = 0; i < OBSANIX_NUM; i++) {
-                        object objRead = formatter.Deserialize(fs);         // 逆シリアル化
-                        ObsanixInfo[i] = (OBSANIX_INFO)objRead;           // キャスト
+                        ObsanixInfo[i] = (OBSANIX_INFO)formatter.Deserialize(fs);         // 逆シリアル化
                     }
                 }
                 bRet = true;
