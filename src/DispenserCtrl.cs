@@ -571,7 +571,7 @@ namespace SolviDex
             // Masking with Int32.MaxValue keeps both tick values non-negative.
             int nTime1 = Environment.TickCount & Int32.MaxValue;
             int nTime2 = Environment.TickCount & Int32.MaxValue;
-            int nTime3;
+            int nRecvBytes;
             // 通信入力データが無くなるまでクリアし続ける
             if (!m_SerialPort.IsOpen)
             {
@@ -582,8 +582,8 @@ namespace SolviDex
             // the port is closed.
             while ((nTime2 - nTime1) < nMsec)
             {
-                nTime3 = m_SerialPort.BytesToRead;
-                if (nTime3 != 0)
+                nRecvBytes = m_SerialPort.BytesToRead;
+                if (nRecvBytes != 0)
                 {
                     m_SerialPort.DiscardOutBuffer();
                     m_SerialPort.DiscardInBuffer();
@@ -701,7 +701,7 @@ namespace SolviDex
         {
             int nTime1 = Environment.TickCount & Int32.MaxValue;
             int nTime2 = Environment.TickCount & Int32.MaxValue;
-            int nTime3, nTime4 = 0;
+            int nRecvBytes, nOldRecvBytes = 0;
 
             if (!m_SerialPort.IsOpen)
             {
@@ -712,18 +712,18 @@ namespace SolviDex
             while ((nTime2 - nTime1) < nTime)
             {
                 // 受信データ長を取得
-                nTime3 = m_SerialPort.BytesToRead;
+                nRecvBytes = m_SerialPort.BytesToRead;
                 // 受信データ長が指定データ長を超えていたらtrueを返却
-                if (nTime3 >= nBytes)
+                if (nRecvBytes >= nBytes)
                 {
                     return true;
                 }
                 Thread.Sleep(20);
                 nTime2 = Environment.TickCount & Int32.MaxValue;
                 // 受信データ長が増えていたらタイマーをクリア
-                if (nTime3 != nTime4)
+                if (nRecvBytes != nOldRecvBytes)
                 {
-                    nTime4 = nTime3;
+                    nOldRecvBytes = nRecvBytes;
                     nTime1 = nTime2;
                 }
             }

@@ -423,38 +423,38 @@ namespace SolviDex
             cmbSetMacAddress1.Items.Clear();
 
             using (ManagementClass mc = new ManagementClass("Win32_PnPEntity"))
-            using (ManagementObjectCollection moc1 = mc.GetInstances())
+            using (ManagementObjectCollection moc = mc.GetInstances())
             {
                 // Matches COM1 to COM999. The first match in the device name is taken as the port
                 // name.
-                Regex rs1 = new Regex("(COM[1-9][0-9]?[0-9]?)");
-                Regex rs3 = new Regex("Bluetooth");
+                Regex portregex = new Regex("(COM[1-9][0-9]?[0-9]?)");
+                Regex bluetoothregex = new Regex("Bluetooth");
 
-                foreach (ManagementObject mo in moc1)
+                foreach (ManagementObject mo in moc)
                 {
                     using (mo)
                     {
-                        object ohTest1 = mo.GetPropertyValue("Name");
-                        if (ohTest1 == null) continue;  // SerialPort情報無し
-                        string strValue1 = ohTest1.ToString();
-                        if (rs1.IsMatch(strValue1) == false)  // COM??取得失敗
+                        object objName = mo.GetPropertyValue("Name");
+                        if (objName == null) continue;  // SerialPort情報無し
+                        string strName = objName.ToString();
+                        if (portregex.IsMatch(strName) == false)  // COM??取得失敗
                             continue;
 
-                        string strPort = rs1.Match(strValue1).ToString();
+                        string strPort = portregex.Match(strName).ToString();
                         // Only devices whose name contains "Bluetooth" are listed.
-                        if (rs3.IsMatch(strValue1))
+                        if (bluetoothregex.IsMatch(strName))
                         {
-                            object oTest3 = mo.GetPropertyValue("DeviceID");
-                            string sTest;
+                            object objDeviceId = mo.GetPropertyValue("DeviceID");
+                            string strDeviceId;
 
                             string strMacAddress = "****";
-                            if (oTest3 != null)
+                            if (objDeviceId != null)
                             {
-                                sTest = oTest3.ToString();
-                                if (sTest.StartsWith("BTMUSB") == true)
-                                    strMacAddress = GetMacAddressBTMUSB(sTest);
-                                else if (sTest.StartsWith("BTHENUM") == true)
-                                    strMacAddress = GetMacAddressBTHENUM(sTest);
+                                strDeviceId = objDeviceId.ToString();
+                                if (strDeviceId.StartsWith("BTMUSB") == true)
+                                    strMacAddress = GetMacAddressBTMUSB(strDeviceId);
+                                else if (strDeviceId.StartsWith("BTHENUM") == true)
+                                    strMacAddress = GetMacAddressBTHENUM(strDeviceId);
                             }
 
                             // Entries whose address reads as all zeros are left out. Entries of "****",

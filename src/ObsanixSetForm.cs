@@ -402,16 +402,16 @@ namespace SolviDex
 
             // Win32_PnPEntity lists every Plug and Play device. The two regex tests below narrow
             // it to Bluetooth COM ports.
-            using (ManagementClass ps = new ManagementClass("Win32_PnPEntity"))
-            using (ManagementObjectCollection ms = ps.GetInstances())
+            using (ManagementClass mc = new ManagementClass("Win32_PnPEntity"))
+            using (ManagementObjectCollection moc = mc.GetInstances())
             {
                 // Matches COM followed by one to three digits with no leading zero (COM1 to COM999).
                 // The first match in the Name is used, so "Link (COM12)" yields "COM12".
                 var portregex = new Regex(@"(COM[1-9][0-9]?[0-9]?)");
-                var caption = new Regex(@"Bluetooth");
+                var bluetoothregex = new Regex(@"Bluetooth");
 
                 // Enumerate all Bluetooth Serial Port ports, and add them to the dropbox.
-                foreach (ManagementObject m in ms)
+                foreach (ManagementObject m in moc)
                 {
                     using (m)
                     {
@@ -426,16 +426,16 @@ namespace SolviDex
 
                             // Any Name containing "Bluetooth" qualifies, not only "Bluetooth Serial Port",
                             // and the test is case-sensitive.
-                            if (caption.IsMatch(szName))
+                            if (bluetoothregex.IsMatch(szName))
                             {
-                                var cs = m.GetPropertyValue("DeviceID");
+                                var objDeviceId = m.GetPropertyValue("DeviceID");
                                 string szDeviceId;
                                 // Stays "****" when DeviceID is null or starts with neither BTMUSB nor
                                 // BTHENUM.
                                 string szMacAddress = "****";
-                                if (cs != null)
+                                if (objDeviceId != null)
                                 {
-                                    szDeviceId = cs.ToString();
+                                    szDeviceId = objDeviceId.ToString();
                                     // BTMUSB
                                     if (szDeviceId.StartsWith("BTMUSB"))
                                     {
@@ -472,14 +472,14 @@ namespace SolviDex
                                     cmbSetMacAddress7.Items.Add(szMacAddress);
                                     cmbSetMacAddress8.Items.Add(szMacAddress);
                                     // MacAddressの登録があることを確認
-                                    int lRegMac = m_ObsanixBTList.Search(0, szMacAddress);
+                                    int nRegMac = m_ObsanixBTList.Search(0, szMacAddress);
                                     // A registered ID for this address wins. Otherwise the ID is the last
                                     // three address pairs joined, so "01 23 45 67 89 AB " gives "6789AB".
                                     // The offsets 9, 12 and 15 are the fourth to sixth pairs of that
                                     // spaced form; an address that could not be read keeps "****" as ID.
-                                    if (lRegMac >= 0)
+                                    if (nRegMac >= 0)
                                     {
-                                        szDeviceId = m_ObsanixBTList.GetData(1, lRegMac);
+                                        szDeviceId = m_ObsanixBTList.GetData(1, nRegMac);
                                     }
                                     else if (szMacAddress.Length < 17)
                                     {
@@ -712,7 +712,7 @@ namespace SolviDex
             // Becomes true only after all eight records are written and the stream is closed.
             // FileNotFoundException and IOException give false, and any other exception, such as
             // UnauthorizedAccessException, propagates out of this method.
-            bool lRtn = false;
+            bool bRet = false;
 
             // FileMode.Create truncates an existing file. The eight records are written back to
             // back in slot order, so a reader must deserialize eight objects in that same order.
@@ -734,17 +734,17 @@ namespace SolviDex
                     fs.Close();
                 }
 
-                lRtn = true;
+                bRet = true;
             }
             catch (FileNotFoundException)
             {
-                lRtn = false;
+                bRet = false;
             }
             catch (IOException)
             {
-                lRtn = false;
+                bRet = false;
             }
-            return lRtn;
+            return bRet;
         }
 
         private string GetMacAddressBTMUSB(string strSource)
@@ -789,22 +789,23 @@ namespace SolviDex
         {
             // j starts non-negative only so that the loop runs at least once.
             int i, j = 9999;
-            int o = 0;
+            int nIndex = 0;
             int iLength = strSource.Length;
             while (j >= 0)
             {
-                // Each pass searches from just past the previous hit, so o ends at the last '&'.
-                // The search begins at index 1, so when no '&' follows index 0, o stays 0 and the
-                // twelve characters are taken from index 1.
-                j = strSource.IndexOf('&', o + 1);
-                if (j >= 0) o = j;
+                // Each pass searches from just past the previous hit, so nIndex ends at the last
+                // '&'. The search begins at index 1, so when no '&' follows index 0, nIndex stays 0
+                // and the twelve characters are taken from index 1.
+                j = strSource.IndexOf('&', nIndex + 1);
+                if (j >= 0) nIndex = j;
             }
             string szConvert, szMacAddress;
-            // Substring(o + 1, 12) needs o + 13 <= length. For example, "A&B&0123456789AB_X" has
-            // its last '&' at 3 and length 18, which gives "01 23 45 67 89 AB ".
-            if ((o + 12) < iLength)
+            // Substring(nIndex + 1, 12) needs nIndex + 13 <= length. For example,
+            // "A&B&0123456789AB_X" has its last '&' at 3 and length 18, which gives
+            // "01 23 45 67 89 AB ".
+            if ((nIndex + 12) < iLength)
             {
-                szConvert = strSource.Substring(o + 1, 12);
+                szConvert = strSource.Substring(nIndex + 1, 12);
                 szMacAddress = "";
                 i = 0;
                 for (j = 0; j < 6; j++)
